@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SetNormalPos : MonoBehaviour
+{
+    [SerializeField] private Transform originalPos;
+    [SerializeField] private Transform objectPos;
+
+    /// <summary>
+    /// Copies the world position each physics step, overriding other moves on that object.
+    /// </summary>
+    private void FixedUpdate()
+    {
+        objectPos.transform.position = originalPos.transform.position;
+    }
+}
