@@ -48,7 +48,6 @@ public class GM : MonoBehaviour
             player.clicks -= player.NeedClicksCLICKERS;
             player.NeedClicksCLICKERS += player.MoreNeedClicksCLICKERS;
             player.MoreNeedClicksCLICKERS += 0.05f;
-            // Auto-click income is not in PlayerData, so this gain is lost on reload.
             player.clickerClicks += 0.00002f;
             player.Shake();
         }

@@ -139,6 +139,7 @@ public class Player : MonoBehaviour
         haveClickers = data.haveClicker;
         NeedClicksCLICKERS = data.needClicksCLICKERS;
         MoreNeedClicksCLICKERS = data.moreNeedClicksCLICKERS;
+        clickerClicks = data.clickerClicks;
     }
     public void SavePlayerPC()
     {

@@ -9,10 +9,10 @@ public class PlayerData
     public bool haveClicker;
     public float needClicksCLICKERS;
     public float moreNeedClicksCLICKERS;
+    public float clickerClicks;
 
     /// <summary>
-    /// Snapshot of the fields that survive a restart; MoreNeedClicks and clickerClicks are not
-    /// among them.
+    /// Snapshot of the fields that survive a restart; MoreNeedClicks is not among them.
     /// </summary>
     public PlayerData(Player player)
     {
@@ -24,5 +24,6 @@ public class PlayerData
         haveClicker = player.haveClickers;
         needClicksCLICKERS = player.NeedClicksCLICKERS;
         moreNeedClicksCLICKERS = player.MoreNeedClicksCLICKERS;
+        clickerClicks = player.clickerClicks;
     }
 }

@@ -73,6 +73,8 @@ public class GameTests
         Assert.Contains("clicker upgrade - 0.1", Play("upgrade"));
         Assert.Contains("clicker upgrade - 0.2", Play("upgrade"));
         Assert.Equal(0.00005f, P.clickerClicks, 1e-9);
+        Play("back");
+        Assert.Equal(0.00005f, P.clickerClicks, 1e-9);
     }
 
     [Fact]
