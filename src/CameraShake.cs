@@ -4,13 +4,19 @@ using UnityEngine;
 
 public class CameraShake : MonoBehaviour
 {
+    private Vector3 originalPos;
+    private int running;
+
     /// <summary>
-    /// Coroutine; the caller must run it with StartCoroutine. Restores the local position it had at
-    /// the start, so a shake started mid-shake keeps the offset.
+    /// Coroutine; the caller must run it with StartCoroutine. The last of overlapping shakes to end
+    /// restores the local position from before the first one began.
     /// </summary>
     public IEnumerator Shake(float duration, float magnitude)
     {
-        Vector3 originalPos = transform.localPosition;
+        if (running++ == 0)
+        {
+            originalPos = transform.localPosition;
+        }
 
         float elapsed = 0.0f;
 
@@ -25,6 +31,9 @@ public class CameraShake : MonoBehaviour
 
             yield return null;   
         }
-        transform.localPosition = originalPos;
+        if (--running == 0)
+        {
+            transform.localPosition = originalPos;
+        }
     }
 }

@@ -21,7 +21,7 @@ public class GM : MonoBehaviour
     {
         // Costs 0.03 currency and starts the auto-click loop in Player.Update by setting both
         // flags.
-        if (player.clicks >= 0.03)
+        if (player.clicks >= 0.03f)
         {
             player.haveClickers = true;
             player.CanAutoClick = true;

@@ -115,8 +115,8 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// With no readable save, the inspector defaults stay. Upgrade step sizes are not saved and
-    /// restart from their defaults.
+    /// With no readable save, the inspector defaults stay; so do the clicker income and the click
+    /// upgrade's price step when a save from before they were stored has none.
     /// </summary>
     public void LoadPlayerPC()
     {
@@ -139,7 +139,14 @@ public class Player : MonoBehaviour
         haveClickers = data.haveClicker;
         NeedClicksCLICKERS = data.needClicksCLICKERS;
         MoreNeedClicksCLICKERS = data.moreNeedClicksCLICKERS;
-        clickerClicks = data.clickerClicks;
+        if (data.clickerClicks > 0)
+        {
+            clickerClicks = data.clickerClicks;
+        }
+        if (data.moreNeedClicks > 0)
+        {
+            MoreNeedClicks = data.moreNeedClicks;
+        }
     }
     public void SavePlayerPC()
     {
@@ -176,9 +183,8 @@ public class Player : MonoBehaviour
             MoreNeedClicks += 0.02f;
             clickAud.PlayOneShot(Clickaud);
         }
-        // Checked after a possible purchase, so a buy that leaves the balance at or below
-        // UpgradeClicks also plays the refusal animation.
-        if (clicks <= UpgradeClicks)
+        // Refused when the balance is below the price.
+        else
         {
             notxt.Animation();
             StartCoroutine(cameraShake2.Shake(0.2f, 4f));

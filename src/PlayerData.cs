@@ -10,9 +10,10 @@ public class PlayerData
     public float needClicksCLICKERS;
     public float moreNeedClicksCLICKERS;
     public float clickerClicks;
+    public float moreNeedClicks;
 
     /// <summary>
-    /// Snapshot of the fields that survive a restart; MoreNeedClicks is not among them.
+    /// Snapshot of the fields that survive a restart.
     /// </summary>
     public PlayerData(Player player)
     {
@@ -25,5 +26,6 @@ public class PlayerData
         needClicksCLICKERS = player.NeedClicksCLICKERS;
         moreNeedClicksCLICKERS = player.MoreNeedClicksCLICKERS;
         clickerClicks = player.clickerClicks;
+        moreNeedClicks = player.MoreNeedClicks;
     }
 }

@@ -46,9 +46,9 @@ public class GameTests
         Play("upgrades", "clickers");
         Assert.False(P.haveClickers);
         Assert.Contains("buy clickers shown", Game.Screen());
-        P.clicks = 0.05f;
+        P.clicks = 0.03f;
         Play("clickers");
-        Assert.Equal(0.02f + P.clickerClicks, P.clicks, 1e-6);
+        Assert.Equal(P.clickerClicks, P.clicks, 1e-6);
         Assert.Contains("upgrade clickers shown", Game.Screen());
         Assert.Equal("'clickers' is hidden", Play("clickers"));
     }
@@ -87,6 +87,9 @@ public class GameTests
         Game.Start();
         Assert.Equal(0, P.clicks);
         Assert.Null(SaveSystem.LoadPlayer());
+        File.WriteAllText(Application.persistentDataPath + "/player.bitPrograms", "{\"haveClicker\":true}");
+        Game.Start();
+        Assert.Equal(0.00001f, P.clicks);
     }
 
     [Fact]
@@ -101,5 +104,11 @@ public class GameTests
         Assert.NotEqual(start, shaken.position);
         Play("click", "wait 1");
         Assert.Equal(start, shaken.position);
+        var camera = new GameObject("Camera").AddComponent<CameraShake>();
+        P.StartCoroutine(camera.Shake(0.2f, 4f));
+        Play("wait 0.1");
+        P.StartCoroutine(camera.Shake(0.2f, 4f));
+        Play("wait 1");
+        Assert.Equal(default, camera.transform.localPosition);
     }
 }
