@@ -52,8 +52,8 @@ public class Player : MonoBehaviour
         StartCoroutine(cameraShake7.Shake(0.2f, 4f));
         StartCoroutine(cameraShake8.Shake(0.2f, 4f));
 
-        ClickParticles.GetComponent<ParticleSystem>().Play();
-        ClickParticles2.GetComponent<ParticleSystem>().Play();
+        ClickParticles.Play();
+        ClickParticles2.Play();
         clickAud.PlayOneShot(Clickaud);
     }
     // Start is called before the first frame update
@@ -80,8 +80,8 @@ public class Player : MonoBehaviour
             StartCoroutine(cameraShake7.Shake(0.2f, 4f));
             StartCoroutine(cameraShake8.Shake(0.2f, 4f));
 
-            ClickParticles.GetComponent<ParticleSystem>().Play();
-            ClickParticles2.GetComponent<ParticleSystem>().Play();
+            ClickParticles.Play();
+            ClickParticles2.Play();
             clickAud.PlayOneShot(Clickaud);
         }
         // Refreshed every frame so changes made from GM show without an explicit update.
@@ -177,7 +177,7 @@ public class Player : MonoBehaviour
             StartCoroutine(cameraShake6.Shake(0.2f, 4f));
             StartCoroutine(cameraShake7.Shake(0.2f, 4f));
             StartCoroutine(cameraShake8.Shake(0.2f, 4f));
-            Particles3.GetComponent<ParticleSystem>().Play();
+            Particles3.Play();
             UpgradeClicks += 0.00001f;
             NeedClicks += MoreNeedClicks;
             MoreNeedClicks += 0.02f;
@@ -195,7 +195,7 @@ public class Player : MonoBehaviour
             StartCoroutine(cameraShake6.Shake(0.2f, 4f));
             StartCoroutine(cameraShake7.Shake(0.2f, 4f));
             StartCoroutine(cameraShake8.Shake(0.2f, 4f));
-            Particles3.GetComponent<ParticleSystem>().Play();
+            Particles3.Play();
         }
     }
 
@@ -212,8 +212,8 @@ public class Player : MonoBehaviour
 
         clickAud.PlayOneShot(Clickaud);
 
-        Particles3.GetComponent<ParticleSystem>().Play();
-        ClickParticles.GetComponent<ParticleSystem>().Play();
-        ClickParticles2.GetComponent<ParticleSystem>().Play();
+        Particles3.Play();
+        ClickParticles.Play();
+        ClickParticles2.Play();
     }
 }

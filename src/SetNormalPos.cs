@@ -10,6 +10,6 @@ public class SetNormalPos : MonoBehaviour
     /// </summary>
     private void FixedUpdate()
     {
-        objectPos.transform.position = originalPos.transform.position;
+        objectPos.position = originalPos.position;
     }
 }
