@@ -21,9 +21,7 @@ public static class SaveSystem
             // Only ArgumentException is caught; read errors from the file system still propagate.
             try
             {
-                PlayerData data = JsonUtility.FromJson<PlayerData>(File.ReadAllText(path));
-
-                return data;
+                return JsonUtility.FromJson<PlayerData>(File.ReadAllText(path));
             }
             catch (System.ArgumentException)
             {
