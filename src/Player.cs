@@ -93,11 +93,11 @@ public class Player : MonoBehaviour
             UpgradeClickersButton3.SetActive(false);
             UpgradeClickersButton2.SetActive(true);
 
-            // The flag is cleared here and set again by HaveClickers after one second, so at most
+            // The flag is cleared here and set again by AutoClick after one second, so at most
             // one auto-click runs at a time.
             if(CanAutoClick == true)
             {
-                StartCoroutine(HaveClickers());
+                StartCoroutine(AutoClick());
                 CanAutoClick = false;
             }
         }
@@ -105,7 +105,7 @@ public class Player : MonoBehaviour
     /// <summary>
     /// Adds income before waiting, so the first tick lands at once, then roughly one per second.
     /// </summary>
-    IEnumerator HaveClickers()
+    IEnumerator AutoClick()
     {
         clicks += clickerClicks;
         // Writes the save file on every tick and every click.
